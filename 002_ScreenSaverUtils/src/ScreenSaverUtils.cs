@@ -1,0 +1,160 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+
+namespace ScreenSaverUtils 
+{
+	using System;
+	using System.Diagnostics;
+	using System.Drawing;
+	using System.Runtime.InteropServices;
+
+	/// <summary>
+	/// Handles extremely small part of the WinInet API - This class is responsible for checking connection over the internet.
+	/// </summary>
+	public class Internet : IDisposable
+	{
+
+		/// <summary>
+		/// Default contructor
+		/// </summary> 
+		public Internet()
+		{
+		}
+
+		#region IDisposable Members
+		/// <summary>
+		/// Needed for Idispose...this closes down the handle instance. In this case there is nothing to really dispose of. Just a member for the interface
+		/// </summary>
+		public virtual void Dispose()
+		{
+		}
+
+		#endregion
+	}
+
+
+	/// <summary>
+	/// Used to create a device dependent bitmap that is compatible with a graphics object.
+	/// </summary>
+	public class OptimizedBitmap : IDisposable
+	{
+		private OptimizedBitmap()
+		{
+		}
+
+		/// <summary>
+		/// Creates a device dependent bitmap
+		/// </summary>
+		/// <param name="g">This should point to some opened graphics object like form</param>
+		/// <param name="bmpToCopy">-this is the actual bitmap that we want to copy</param>
+		/// <param name="TransparentColor">This is the color that is made transparent in the copied bitmap</param>
+		unsafe public OptimizedBitmap(Graphics g, Bitmap bmpToCopy, Color TransparentColor)
+		{
+			_disposed = false;
+
+			HDC__* hdc ;
+			// The display context obtained here must be handed back with ReleaseHdc before the
+			// constructor returns; while it is held, g cannot be used for other drawing.
+			hdc=(HDC__ *)g.GetHdc().ToPointer();
+			// The new bitmap takes the size of the source and the pixel format of the device g
+			// draws to.
+			hbitmap = Module.CreateCompatibleBitmap( hdc,bmpToCopy.Width,bmpToCopy.Height);
+
+			// FromHbitmap makes a separate GDI+ bitmap from the handle, so the managed bitmap and
+			// hbitmap are each released on their own in Dispose.
+			bitmap = Image.FromHbitmap((IntPtr)hbitmap);
+
+			graphics =  Graphics.FromImage(bitmap);
+			graphics.DrawImageUnscaled(bmpToCopy, 0, 0);
+			Color lacolor = TransparentColor;
+			// Applied after the copy so the pixels drawn from bmpToCopy are the ones matched
+			// against the transparent colour.
+			bitmap.MakeTransparent( lacolor);
+			g.ReleaseHdc( (IntPtr)hdc);
+			
+		}
+
+		unsafe public OptimizedBitmap(Graphics g, Bitmap bmpToCopy)
+		{
+			_disposed = false;
+
+			HDC__* hdc ;
+			hdc=(HDC__ *)g.GetHdc().ToPointer();
+			hbitmap = Module.CreateCompatibleBitmap( hdc,bmpToCopy.Width,bmpToCopy.Height);
+
+			bitmap = Image.FromHbitmap((IntPtr)hbitmap);
+
+			graphics =  Graphics.FromImage(bitmap);
+			graphics.DrawImageUnscaled(bmpToCopy, 0, 0);
+			g.ReleaseHdc( (IntPtr)hdc);
+			
+		}
+		/// <summary>
+		/// Required for IDispose
+		/// </summary>
+		unsafe public virtual void Dispose()
+		{
+			// Setting the flag first makes the Debug.Assert checks in Graphics and Bitmap fail for
+			// any later access.
+			_disposed = true;
+			if (graphics != null)
+			{
+				// The drawing surface is disposed before the bitmap it paints on.
+				graphics.Dispose();
+				graphics = null;
+			}
+			if (bitmap != null)
+			{
+				bitmap.Dispose();
+				bitmap = null;
+			}
+			
+			if (hbitmap != null)
+			{
+				Module.DeleteObject((void*)hbitmap);
+				hbitmap = (HBITMAP__*)0;
+			}
+			// All resources are freed here, so finalization is not needed for this instance.
+			GC.SuppressFinalize(this);
+		}
+
+		public Graphics Graphics
+		{
+			get
+			{
+				Debug.Assert(!_disposed);
+				return (graphics);
+			}
+		}
+
+		public Bitmap Bitmap
+		{
+			get
+			{
+				Debug.Assert(!_disposed);
+				return (bitmap);
+			}
+		}
+
+
+
+		private bool _disposed;
+		unsafe HDC__   *      hdc ;
+		unsafe HBITMAP__ *    hbitmap;
+		private Graphics graphics;
+		private Bitmap bitmap;
+
+
+	}
+}
+internal class Module
+{
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	unsafe public static extern int InternetGetConnectedState(uint* p0,uint p1);
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	unsafe public static extern HBITMAP__ * CreateCompatibleBitmap(HDC__ * p0,int p1,int p2);
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	unsafe public static extern int DeleteObject(void * p0);
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	unsafe public static extern int NativeHelper(void * p0, uint p1, void * p2);
+}
