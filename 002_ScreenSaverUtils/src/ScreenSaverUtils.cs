@@ -158,3 +158,9 @@ internal class Module
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	unsafe public static extern int NativeHelper(void * p0, uint p1, void * p2);
 }
+internal struct HDC__
+{
+}
+internal struct HBITMAP__
+{
+}
