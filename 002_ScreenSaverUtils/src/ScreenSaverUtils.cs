@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security;
 
 namespace ScreenSaverUtils 
@@ -19,6 +20,15 @@ namespace ScreenSaverUtils
 		/// </summary> 
 		public Internet()
 		{
+		}
+
+		/// <summary>
+		/// Checks whether this machine has a connection, through InternetGetConnectedState
+		/// </summary>
+		unsafe public bool IsConnected()
+		{
+			uint flags;
+			return Module.InternetGetConnectedState(&flags, 0) != 0;
 		}
 
 		#region IDisposable Members
@@ -70,6 +80,9 @@ namespace ScreenSaverUtils
 			// Applied after the copy so the pixels drawn from bmpToCopy are the ones matched
 			// against the transparent colour.
 			bitmap.MakeTransparent( lacolor);
+			// MakeTransparent puts a new image under bitmap, so graphics is made again to draw on it.
+			graphics.Dispose();
+			graphics =  Graphics.FromImage(bitmap);
 			g.ReleaseHdc( (IntPtr)hdc);
 			
 		}
@@ -149,10 +162,13 @@ namespace ScreenSaverUtils
 }
 internal class Module
 {
+	[DllImport("wininet.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	unsafe public static extern int InternetGetConnectedState(uint* p0,uint p1);
+	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	unsafe public static extern HBITMAP__ * CreateCompatibleBitmap(HDC__ * p0,int p1,int p2);
+	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	unsafe public static extern int DeleteObject(void * p0);
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
