@@ -28,7 +28,7 @@ namespace ScreenSaverUtils
 		unsafe public bool IsConnected()
 		{
 			uint flags;
-			return Module.InternetGetConnectedState(&flags, 0) != 0;
+			return NativeMethods.InternetGetConnectedState(&flags, 0) != 0;
 		}
 
 		#region IDisposable Members
@@ -68,7 +68,7 @@ namespace ScreenSaverUtils
 			hdc=(HDC__ *)g.GetHdc().ToPointer();
 			// The new bitmap takes the size of the source and the pixel format of the device g
 			// draws to.
-			hbitmap = Module.CreateCompatibleBitmap( hdc,bmpToCopy.Width,bmpToCopy.Height);
+			hbitmap = NativeMethods.CreateCompatibleBitmap( hdc,bmpToCopy.Width,bmpToCopy.Height);
 
 			// FromHbitmap makes a separate GDI+ bitmap from the handle, so the managed bitmap and
 			// hbitmap are each released on their own in Dispose.
@@ -76,10 +76,9 @@ namespace ScreenSaverUtils
 
 			graphics =  Graphics.FromImage(bitmap);
 			graphics.DrawImageUnscaled(bmpToCopy, 0, 0);
-			Color lacolor = TransparentColor;
 			// Applied after the copy so the pixels drawn from bmpToCopy are the ones matched
 			// against the transparent colour.
-			bitmap.MakeTransparent( lacolor);
+			bitmap.MakeTransparent( TransparentColor);
 			// MakeTransparent puts a new image under bitmap, so graphics is made again to draw on it.
 			graphics.Dispose();
 			graphics =  Graphics.FromImage(bitmap);
@@ -93,7 +92,7 @@ namespace ScreenSaverUtils
 
 			HDC__* hdc ;
 			hdc=(HDC__ *)g.GetHdc().ToPointer();
-			hbitmap = Module.CreateCompatibleBitmap( hdc,bmpToCopy.Width,bmpToCopy.Height);
+			hbitmap = NativeMethods.CreateCompatibleBitmap( hdc,bmpToCopy.Width,bmpToCopy.Height);
 
 			bitmap = Image.FromHbitmap((IntPtr)hbitmap);
 
@@ -124,8 +123,8 @@ namespace ScreenSaverUtils
 			
 			if (hbitmap != null)
 			{
-				Module.DeleteObject((void*)hbitmap);
-				hbitmap = (HBITMAP__*)0;
+				NativeMethods.DeleteObject(hbitmap);
+				hbitmap = null;
 			}
 			// All resources are freed here, so finalization is not needed for this instance.
 			GC.SuppressFinalize(this);
@@ -160,17 +159,17 @@ namespace ScreenSaverUtils
 
 	}
 }
-internal class Module
+internal class NativeMethods
 {
 	[DllImport("wininet.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	unsafe public static extern int InternetGetConnectedState(uint* p0,uint p1);
+	unsafe public static extern int InternetGetConnectedState(uint* flags,uint reserved);
 	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	unsafe public static extern HBITMAP__ * CreateCompatibleBitmap(HDC__ * p0,int p1,int p2);
+	unsafe public static extern HBITMAP__ * CreateCompatibleBitmap(HDC__ * hdc,int width,int height);
 	[DllImport("gdi32.dll")]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	unsafe public static extern int DeleteObject(void * p0);
+	unsafe public static extern int DeleteObject(void * gdiObject);
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	unsafe public static extern int NativeHelper(void * p0, uint p1, void * p2);
 }
